@@ -1,4 +1,3 @@
-using Evritra.Modern.Contracts.LocationAware;
 using Evritra.Modern.Utilities.Services.Logging;
 using System;
 using System.IO;
@@ -12,7 +11,7 @@ namespace LocationAwareness.LaXml
         private static string LOCALAPP_LOCATIONAWARE_OLDPATH = @"\Lenovo\LocationAware"; //v1.0 folder
         private static string LPD_FILE = @"\lpd.xml";
 
-        public static void SaveInFile(ProfileList xml)
+        public static void SaveInFile(CommonLpdXml xml)
         {
             string path = System.Environment.GetFolderPath(System.Environment.SpecialFolder.LocalApplicationData) + LOCALAPP_LOCATIONAWARE;
             if (!Directory.Exists(path))
@@ -20,11 +19,11 @@ namespace LocationAwareness.LaXml
                 Directory.CreateDirectory(path);
             }
 
-            XmlTool.Serialize<ProfileList>(path + LPD_FILE, xml);
+            XmlTool.Serialize<CommonLpdXml>(path + LPD_FILE, xml);
 
         }
 
-        public static ProfileList ReadFromFile()
+        public static CommonLpdXml ReadFromFile()
         {
             try
             {
@@ -42,7 +41,7 @@ namespace LocationAwareness.LaXml
                     else
                     {
                         //Need migration from v1.0 to v2.0
-                        SaveInFile(XmlTool.Deserialize<ProfileList>(path));
+                        SaveInFile(XmlTool.Deserialize<CommonLpdXml>(path));
                         //Delete the old v1.0 folder
                         string oldfolder = System.Environment.GetFolderPath(System.Environment.SpecialFolder.LocalApplicationData) + LOCALAPP_LOCATIONAWARE_OLDPATH;
                         if(File.Exists(path))
@@ -58,7 +57,7 @@ namespace LocationAwareness.LaXml
                     }
                 }
 
-                return XmlTool.Deserialize<ProfileList>(path);
+                return XmlTool.Deserialize<CommonLpdXml>(path);
             }
             catch (System.Exception ex)
             {

@@ -35,13 +35,13 @@ namespace LocationAwareness.LaXml
         /// <summary>
         /// Status of LocationAwarenessService
         /// </summary>
-        [XmlElement("LAServiceStatus", IsNullable = true)]
+        [XmlElement("LAServiceStatus")]
         public ServiceStatus LAServiceStatus { get; set; }
 
         /// <summary>
         /// Status of ModernHelperService
         /// </summary>
-        [XmlElement("MHServiceStatus", IsNullable = true)]
+        [XmlElement("MHServiceStatus")]
         public ServiceStatus MHServiceStatus { get; set; }
 
         /// <summary>

@@ -5,7 +5,7 @@ using Microsoft.VisualStudio.TestTools.UnitTesting;
 namespace LocationAwareness.LaXml
 {
     [TestClass]
-    public class CommonXmlHandlerTest
+    public class XMLHandlerTest
     {
         private static string LPD_PATH = @"\Lenovo\ImController\PluginData\GenericLocationProfilePlugin\lpd.xml";
         private static string LPD_OLDPATH = @"\Lenovo\LocationAware\lpd.xml";

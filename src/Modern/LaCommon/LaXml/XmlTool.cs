@@ -2,7 +2,6 @@ using System;
 using System.Xml;
 using System.Xml.Serialization;
 using System.IO;
-using Microsoft.VisualStudio.TestTools.UnitTesting;
 
 namespace LocationAwareness.LaXml
 {
